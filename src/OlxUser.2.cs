@@ -1,0 +1,9 @@
+using Newtonsoft.Json;
+
+namespace Obsalin
+{
+	public class OlxUser
+	{
+        public OlxUserData data { get; set; }
+	}
+}
