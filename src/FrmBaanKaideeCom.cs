@@ -2,6 +2,7 @@ using Sunny.UI;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using Obsalin.Shared.Models.BaanKaideeCom;
 using WebView2.DevTools.Dom;
 
 namespace Obsalin

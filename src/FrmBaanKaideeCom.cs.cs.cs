@@ -2,6 +2,7 @@ using Mapster;
 using Microsoft.CSharp.RuntimeBinder;
 using Newtonsoft.Json;
 using Obsalin.AxUI;
+using Obsalin.Shared.Models.BaanKaideeCom;
 using Sunny.UI;
 using System;
 using System.Collections.Generic;

@@ -1,9 +1,0 @@
-using Newtonsoft.Json;
-
-namespace Obsalin
-{
-	public class OlxUser
-	{
-        public OlxUserData data { get; set; }
-	}
-}
