@@ -101,11 +101,13 @@ namespace Obsalin
             timerSaveSetting.Enabled = true;
         }
 
+        /// <summary>Ends the run and saves the session as it ends.</summary>
         public void StopScrape()
         {
             Session.IsProcessing = false;
             timerSaveSetting.Enabled = false;
             SetRunning(false);
+            SaveSession(false);
         }
 
         private void SetRunning(bool running)
