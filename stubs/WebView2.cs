@@ -46,7 +46,6 @@ namespace Microsoft.Web.WebView2.Core
 
         internal CoreWebView2(WinForms.WebView2 view) => this.view = view;
 
-        public string Source { get; private set; }
         public event EventHandler<CoreWebView2NavigationCompletedEventArgs> NavigationCompleted;
 
         public async void Navigate(string uri)
@@ -63,7 +62,6 @@ namespace Microsoft.Web.WebView2.Core
                 html = WebUtility.HtmlEncode(ex.Message);
                 ok = false;
             }
-            Source = uri;
             Document = await BrowsingContext.New().OpenAsync(r => r.Content(html).Address(uri));
             view.Screen.Text = Document.Body?.TextContent.Trim();
             NavigationCompleted?.Invoke(this, new CoreWebView2NavigationCompletedEventArgs(ok));
