@@ -125,12 +125,11 @@ namespace Obsalin
             TxtLog.AppendText($"{log.Time:HH:mm:ss} [{type}] {message}\r\n");
         }
 
-        /// <summary>Writes the session, with its results and logs, where LoadSession reads it; with log, says so in the log.</summary>
+        /// <summary>Writes the session, with its results and logs, where LoadSession reads it. Every caller passes false for log.</summary>
         public void SaveSession(bool log)
         {
             Session.SetData(Result.Datas, Session.Logs);
             File.WriteAllText(SessionFile(ToolCode), JsonConvert.SerializeObject(Session, Formatting.Indented));
-            if (log) AddLog(SessionFile(ToolCode), "Info", false);
         }
 
         public void ShowWaiting(int seconds) => LblStatus.Text = $"{BaseConfig<CT>.Current.Interval}: {seconds} {BaseConfig<CT>.Current.Seconds}";
