@@ -1,4 +1,5 @@
 using System;
+using Mapster;
 using Obsalin.Shared.Models.BaanKaideeCom;
 
 namespace Obsalin
@@ -20,9 +21,11 @@ namespace Obsalin
 
         private void BtnOptions_Click(object sender, EventArgs e)
         {
+            var cfg = Session.Cfg.Adapt<AppSettings>();
             using (var frm = new FrmBaanKaideeComSetting(Session))
             {
                 if (frm.ShowDialog(this) == System.Windows.Forms.DialogResult.OK) SaveSession(false);
+                else Session.Cfg = cfg;
             }
         }
 

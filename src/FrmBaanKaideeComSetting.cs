@@ -105,7 +105,7 @@ namespace Obsalin
 
                 tmp = 3;
                 Session.Cfg.Username = Username.Text;
-                Session.Cfg.Password = Password.Text.EncryptRSA("");
+                if (Password.Text != "") Session.Cfg.Password = Password.Text.EncryptRSA("");
                 Session.Cfg.IsSaveOnlyHasPhone = IsSaveOnlyHasPhone.Checked;
                 Session.Cfg.IntervalListMin = Convert.ToInt32(IntervalListMin.Text);
                 Session.Cfg.IntervalListMax = Convert.ToInt32(IntervalListMax.Text);
@@ -173,7 +173,9 @@ namespace Obsalin
             string tmpInitial = "";
             try
             {
-                FilterPhoneInitial.Text = FilterPhoneInitial.Text.Replace("，", "");
+                int caret = FilterPhoneInitial.SelectionStart;
+                FilterPhoneInitial.Text = FilterPhoneInitial.Text.Replace(",", "，");
+                FilterPhoneInitial.SelectionStart = caret;
                 Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
 
                 if (!string.IsNullOrEmpty(PhoneFormat.Text) && !string.IsNullOrEmpty(FilterPhoneInitial.Text))

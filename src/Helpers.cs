@@ -71,7 +71,7 @@ namespace Obsalin
         {
             string digits = new string(phone.Where(char.IsDigit).ToArray());
             string number = digits.StartsWith("66") ? digits.Substring(2) : digits.TrimStart('0');
-            if (!string.IsNullOrEmpty(initials) && !initials.Split(',').Any(i => ("0" + number).StartsWith(i.Trim())))
+            if (!string.IsNullOrEmpty(initials) && !initials.Split(',', '，').Any(i => ("0" + number).StartsWith(i.Trim())))
                 return "";
             string prefix = GetBetween(format, "phone=", "&");
             return prefix == "" ? phone : prefix + number;

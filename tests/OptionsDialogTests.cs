@@ -59,6 +59,7 @@ namespace Obsalin.Tests
                 Type(dialog, "IntervalDetailMax", "");
                 Type(dialog, "FilterUrls", "a.com;b.com;");
                 Type(dialog, "Password", "secret");
+                Type(dialog, "FilterPhoneInitial", "08，09");
                 Ui.Get<Button>(dialog, "btnOK").PerformClick();
             });
 
@@ -67,6 +68,10 @@ namespace Obsalin.Tests
             Assert.Equal("a.com;b.com", cfg.FilterUrls);
             Assert.False(string.IsNullOrEmpty(cfg.Password));
             Assert.NotEqual("secret", cfg.Password);
+            Assert.Equal("08，09", cfg.FilterPhoneInitial);
+
+            InDialog(frm, dialog => Ui.Get<Button>(dialog, "btnOK").PerformClick());
+            Assert.Equal(cfg.Password, FrmWithCallBack.LoadSession("TestOptions", "").Cfg.Password);
             frm.Close();
         });
     }
