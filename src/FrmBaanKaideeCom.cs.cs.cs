@@ -69,8 +69,8 @@ namespace Obsalin
 						if (linkEl != null)
 						{
 							externalId = await linkEl.GetAttributeAsync<string>(Module1.SERT("꼩꼳꼤꼧", 82161473));
-							string lastPart = CollectionsEx.Last(externalId.Split(Module1.SERT("\uD7C7", 29677544), StringSplitOptions.None));
-							string extId = CollectionsEx.First(lastPart.Split(Module1.SERT("厽", 1829327746), StringSplitOptions.None));
+							string lastPart = externalId.Split(Module1.SERT("\uD7C7", 29677544), StringSplitOptions.None).Last();
+							string extId = lastPart.Split(Module1.SERT("厽", 1829327746), StringSplitOptions.None).First();
 							commonLead2.Dt.ExtId = extId;
 						}
 						processCount = 6;
@@ -106,12 +106,12 @@ namespace Obsalin
 							if (addressEl1 != null)
 							{
 								address = await addressEl1.GetInnerTextAsync();
-								city = CollectionsEx.Last(address.Split(Module1.SERT("⧝", 918891005), StringSplitOptions.None));
+								city = address.Split(Module1.SERT("⧝", 918891005), StringSplitOptions.None).Last();
 							}
 							if (addressEl2 != null)
 							{
 								address = await addressEl2.GetInnerTextAsync();
-								city = CollectionsEx.Last(address.Split(Module1.SERT("❛", 910698363), StringSplitOptions.None));
+								city = address.Split(Module1.SERT("❛", 910698363), StringSplitOptions.None).Last();
 							}
 							var addressEl = addressEl1 ?? addressEl2;
 							if (addressEl != null)

@@ -78,13 +78,6 @@ namespace Obsalin
         }
     }
 
-    public static class CollectionsEx
-    {
-        public static T First<T>(IEnumerable<T> items) => items.FirstOrDefault();
-
-        public static T Last<T>(IEnumerable<T> items) => items.LastOrDefault();
-    }
-
     public class RandomGenerator
     {
         private static readonly Random Random = new Random();
