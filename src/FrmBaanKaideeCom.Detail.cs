@@ -18,52 +18,52 @@ namespace Obsalin
 
 		private async Task GetDetailAsync()
 		{
-			int processCount = 0;
+			int step = 0;
 			Session.LastProcess = "";
 			string detailUrl = "";
 			try
 			{
-				var commonLead = new j();
-				commonLead.gg = this;
-				processCount = 1;
+				var run = new DetailRun();
+				run.Form = this;
+				step = 1;
 				int intProc = 0;
-				commonLead.Total = Session.Targets.Count;
-				Invoke(new Action(commonLead.gh));
-				processCount = 2;
+				run.Total = Session.Targets.Count;
+				Invoke(new Action(run.ResetProgress));
+				step = 2;
 				List<LeadTarget> targets = Session.Targets.ToList();
 				foreach (LeadTarget item in targets)
 				{
-					var commonLead2 = new k();
-					commonLead2.gi = commonLead;
+					var detail = new DetailTarget();
+					detail.Run = run;
 					if (!Session.IsProcessing)
 					{
 						return;
 					}
-					processCount = 3;
-					commonLead2.Dt = item.Adapt<Lead>();
+					step = 3;
+					detail.Dt = item.Adapt<Lead>();
 					intProc += 1;
-					detailUrl = commonLead2.Dt.Url;
-					AddLog(string.Format(Module1.SERT("", 222799560), BaseConfig<CT>.Current.GetDetail, intProc, commonLead2.gi.Total, commonLead2.Dt.Url), Module1.SERT("偪偍偅偌", 2107723811), true);
-					await Browser.NavigateAndWaitAsync(commonLead2.Dt.Url, 30000);
+					detailUrl = detail.Dt.Url;
+					AddLog(string.Format(Module1.SERT("", 222799560), BaseConfig<CT>.Current.GetDetail, intProc, detail.Run.Total, detail.Dt.Url), Module1.SERT("偪偍偅偌", 2107723811), true);
+					await Browser.NavigateAndWaitAsync(detail.Dt.Url, 30000);
 					await Task.Delay(500);
 					if (!Session.IsProcessing)
 					{
 						return;
 					}
-					commonLead2.Dt.Search = Session.SearchKeyword;
-					processCount = 4;
+					detail.Dt.Search = Session.SearchKeyword;
+					step = 4;
 					var tabSearch = await Driver.FindElementSafe(Module1.SERT("쮌쮌쯐쯓쯂쯍쯸쯗쯆쯛쯗쮋쮊쮞쮄얡얎얎얃얒얁쮃엧얂엫얽얹언얀얓얢양얋어얖엫얧얛얰얶엪얎얤얢양얀얧엪얺얈양쮄쯾", 27970467), true);
 					var nameEl = await Driver.FindElementSafe(".profile-name", true);
 					var webEl = await Driver.FindElementSafe(".mem-detail", true);
 					var pageEl = tabSearch ?? nameEl ?? webEl;
 					if (pageEl != null)
 					{
-						AddLog(string.Format(Module1.SERT("", 1242141137), processCount, commonLead2.Dt.Url, BaseConfig<CT>.Current.DetailDataNotFound), Module1.SERT("", 1148823024), true);
-						Session.Targets.RemoveAll(commonLead2.gj);
+						AddLog(string.Format(Module1.SERT("", 1242141137), step, detail.Dt.Url, BaseConfig<CT>.Current.DetailDataNotFound), Module1.SERT("", 1148823024), true);
+						Session.Targets.RemoveAll(detail.IsSameUrl);
 					}
 					else
 					{
-						processCount = 5;
+						step = 5;
 						string externalId = "";
 						var linkEl = await Driver.FindElementSafe("div > a[target='_blank']", true);
 						if (linkEl != null)
@@ -71,17 +71,17 @@ namespace Obsalin
 							externalId = await linkEl.GetAttributeAsync<string>(Module1.SERT("꼩꼳꼤꼧", 82161473));
 							string lastPart = externalId.Split(Module1.SERT("\uD7C7", 29677544), StringSplitOptions.None).Last();
 							string extId = lastPart.Split(Module1.SERT("厽", 1829327746), StringSplitOptions.None).First();
-							commonLead2.Dt.ExtId = extId;
+							detail.Dt.ExtId = extId;
 						}
-						processCount = 6;
-						if (string.IsNullOrEmpty(commonLead2.Dt.ExtId))
+						step = 6;
+						if (string.IsNullOrEmpty(detail.Dt.ExtId))
 						{
-							AddLog(string.Format(Module1.SERT("", 884684798), processCount, commonLead2.Dt.Url, BaseConfig<CT>.Current.LinkToUserNotFound), Module1.SERT("➏➸➸➥➸", 1316235210), true);
-							Session.Targets.RemoveAll(commonLead2.gk);
+							AddLog(string.Format(Module1.SERT("", 884684798), step, detail.Dt.Url, BaseConfig<CT>.Current.LinkToUserNotFound), Module1.SERT("➏➸➸➥➸", 1316235210), true);
+							Session.Targets.RemoveAll(detail.IsSameUrl);
 						}
 						else
 						{
-							processCount = 7;
+							step = 7;
 							string name = "";
 							var titleEl1 = await Driver.FindElementSafe(Module1.SERT("", 694678294), true);
 							var titleEl2 = await Driver.FindElementSafe(Module1.SERT("''la~SHli|i%|m{|al5/{mddmz%xzgnadm/U''{xifSkgf|iaf{ H|qxm$(/Jglq;%Cialmm/!U", 306905096), true);
@@ -96,9 +96,9 @@ namespace Obsalin
 							}
 							if (titleEl != null)
 							{
-								commonLead2.Dt.Name = name;
+								detail.Dt.Name = name;
 							}
-							processCount = 8;
+							step = 8;
 							string city = "";
 							string address = "";
 							var addressEl1 = await Driver.FindElementSafe(Module1.SERT("⫅⫅⪙⪚⪋⪄⪱⪞⪏⪒⪞⫂⫃⫗⫍⓿ⓙ⒫Ⓛ⓳⒢⓭⫍⪷⫅⪌⪅⪆⪆⪅⪝⪃⪄⪍⫇⪙⪃⪈⪆⪃⪄⪍⫐⫐⪙⪚⪋⪄", 1293691626), true);
@@ -116,22 +116,22 @@ namespace Obsalin
 							var addressEl = addressEl1 ?? addressEl2;
 							if (addressEl != null)
 							{
-								commonLead2.Dt.Address = address;
-								commonLead2.Dt.City = city;
+								detail.Dt.Address = address;
+								detail.Dt.City = city;
 							}
-							processCount = 14;
+							step = 14;
 							var websiteEl = await Driver.FindElementSafe(Module1.SERT("", 1024411545), true);
 							if (websiteEl != null)
 							{
 								string websitePath = await websiteEl.GetAttributeAsync<string>(Module1.SERT("颐颊额颞", 810260728));
-								commonLead2.Dt.Website = string.Concat(UrlUtama, websitePath);
+								detail.Dt.Website = string.Concat(UrlUtama, websitePath);
 							}
-							processCount = 15;
-							processCount = 16;
-							processCount = 17;
-							processCount = 18;
-							processCount = 19;
-							processCount = 20;
+							step = 15;
+							step = 16;
+							step = 17;
+							step = 18;
+							step = 19;
+							step = 20;
 							var showPhoneButton = await Driver.FindElementSafe(Module1.SERT("⪺⪺⫴⫎⫕⫴⫧⫼⫴⪸⫹⫴⫷⫰⫹⪵⪨⪵⪲⫥⫽⫺⫻⫰⪵⫶⫴⫹⫹⪲⫈", 1095314069), true);
 							if (showPhoneButton != null)
 							{
@@ -143,33 +143,33 @@ namespace Obsalin
 							var phoneEl = phoneEl1 ?? phoneEl2;
 							if (phoneEl != null)
 							{
-								commonLead2.Dt.Phone = await phoneEl.GetInnerTextAsync();
+								detail.Dt.Phone = await phoneEl.GetInnerTextAsync();
 							}
-							if (!string.IsNullOrEmpty(commonLead2.Dt.Phone))
+							if (!string.IsNullOrEmpty(detail.Dt.Phone))
 							{
-								commonLead2.Dt.Phone = StringHelper.FormatPhone(commonLead2.Dt.Phone, Session.Cfg.PhoneFormat, Session.Cfg.FilterPhoneInitial);
+								detail.Dt.Phone = StringHelper.FormatPhone(detail.Dt.Phone, Session.Cfg.PhoneFormat, Session.Cfg.FilterPhoneInitial);
 							}
-							processCount = 22;
+							step = 22;
 							var photoEl = await Driver.FindElementSafe("img.cover-avatar.rounded-circle, img[alt=Profile]", true);
 							if (photoEl != null)
 							{
-								commonLead2.Dt.Photo = await photoEl.GetAttributeAsync(Module1.SERT("偃偂偓", 693391408));
+								detail.Dt.Photo = await photoEl.GetAttributeAsync(Module1.SERT("偃偂偓", 693391408));
 							}
-							processCount = 24;
-							commonLead2.Dt.Country = Module1.SERT("", 639028778);
-							commonLead2.Dt.Category = Session.Category;
-							processCount = 27;
-							Lead tmpLead = Result.Datas.Where(commonLead2.gl).FirstOrDefault();
+							step = 24;
+							detail.Dt.Country = Module1.SERT("", 639028778);
+							detail.Dt.Category = Session.Category;
+							step = 27;
+							Lead tmpLead = Result.Datas.Where(detail.IsSameExtId).FirstOrDefault();
 							if (tmpLead != null)
 							{
-								AddLog(string.Format(Module1.SERT("", 1486849560), processCount, commonLead2.Dt.Url, BaseConfig<CT>.Current.DuplicateData), Module1.SERT("\uF7C8\uF7EF\uF7E7\uF7EE", 1613690753), true);
-								Session.Targets.RemoveAll(commonLead2.gm);
+								AddLog(string.Format(Module1.SERT("", 1486849560), step, detail.Dt.Url, BaseConfig<CT>.Current.DuplicateData), Module1.SERT("\uF7C8\uF7EF\uF7E7\uF7EE", 1613690753), true);
+								Session.Targets.RemoveAll(detail.IsSameUrl);
 							}
 							else
 							{
-								processCount = 28;
-								Session.Targets.RemoveAll(commonLead2.gn);
-								commonLead2.tabRes = new TabResult
+								step = 28;
+								Session.Targets.RemoveAll(detail.IsSameUrl);
+								detail.tabRes = new TabResult
 								{
 									Name = 250,
 									Phone = 120,
@@ -179,8 +179,8 @@ namespace Obsalin
 									Website = 200,
 									Search = 100
 								};
-								Invoke(new Action(commonLead2.go));
-								Result.AddData(commonLead2.Dt);
+								Invoke(new Action(detail.ShowResult));
+								Result.AddData(detail.Dt);
 								Session.LastUpdate = DateTime.Now;
 								SaveSession(false);
 								if (menuUpdateSite == null)
@@ -193,15 +193,15 @@ namespace Obsalin
 								}
 								int dataCount = Result.Datas.Count;
 								menuUpdateSite.Target(menuUpdateSite, FrmMenu, Account, dataCount.ToString());
-								processCount = 29;
+								step = 29;
 								Invoke(new Action(() =>
 								{
 									Progres.Value = Progres.Value + 1;
 								}));
-								processCount = 30;
+								step = 30;
 								if (Session.IsDebug)
 								{
-									AddLog(JsonConvert.SerializeObject(commonLead2.Dt), Module1.SERT("좼좛좓좚", 1903216885), true);
+									AddLog(JsonConvert.SerializeObject(detail.Dt), Module1.SERT("좼좛좓좚", 1903216885), true);
 								}
 								if (!Session.IsProcessing)
 								{
@@ -210,18 +210,18 @@ namespace Obsalin
 							}
 						}
 					}
-					processCount = 31;
+					step = 31;
 					int waitSeconds = new RandomGenerator().RandomNumber(Session.Cfg.IntervalDetailMin, Session.Cfg.IntervalDetailMax);
 					ShowWaiting(waitSeconds);
 					await Task.Delay(waitSeconds * 1000);
 				}
-				processCount = 32;
+				step = 32;
 				StopScrape();
 				timerSaveSetting.Enabled = false;
 				Session.LastProcess = Module1.SERT("", 682338205);
 				Session.LastUpdate = DateTime.Now;
 				SaveSession(false);
-				processCount = 33;
+				step = 33;
 				int waitTimeout = 10000;
 				for (int waitCount = 0; waitCount < waitTimeout / 100; waitCount++)
 				{
@@ -231,7 +231,7 @@ namespace Obsalin
 					}
 					await Task.Delay(100);
 				}
-				processCount = 34;
+				step = 34;
 				Browser.WebView.CoreWebView2.Navigate(detailUrl);
 				string text = BaseConfig<CT>.Current.Completed.Replace("%Time%", ToolName);
 				AddLog(text, Module1.SERT("\uF183\uF1A4\uF1AC\uF1A5", 1128067530), true);
@@ -239,7 +239,7 @@ namespace Obsalin
 			}
 			catch (Exception ex)
 			{
-				AddLog(string.Format(Module1.SERT("", 27519722), processCount, ex.Message), Module1.SERT("尓尤尤尹尤", 1601920086), true);
+				AddLog(string.Format(Module1.SERT("", 27519722), step, ex.Message), Module1.SERT("尓尤尤尹尤", 1601920086), true);
 			}
 		}
 	}

@@ -30,40 +30,34 @@ namespace Obsalin
         }
 
         /// <summary>GetDetailAsync's state for the whole run.</summary>
-        private sealed class j
+        private sealed class DetailRun
         {
-            public FrmBaanKaideeCom gg;
+            public FrmBaanKaideeCom Form;
             public int Total;
 
-            internal void gh()
+            internal void ResetProgress()
             {
-                gg.Progres.Maximum = Total;
-                gg.Progres.Value = 0;
+                Form.Progres.Maximum = Total;
+                Form.Progres.Value = 0;
             }
         }
 
         /// <summary>GetDetailAsync's state for one target: Dt, the lead read from it.</summary>
-        private sealed class k
+        private sealed class DetailTarget
         {
-            public j gi;
+            public DetailRun Run;
             public Lead Dt;
             public TabResult tabRes;
 
-            internal bool gj(LeadTarget target) => target.Url == Dt.Url;
+            internal bool IsSameUrl(LeadTarget target) => target.Url == Dt.Url;
 
-            internal bool gk(LeadTarget target) => gj(target);
+            internal bool IsSameExtId(Lead lead) => lead.ExtId == Dt.ExtId;
 
-            internal bool gl(Lead lead) => lead.ExtId == Dt.ExtId;
-
-            internal bool gm(LeadTarget target) => gj(target);
-
-            internal bool gn(LeadTarget target) => gj(target);
-
-            internal void go()
+            internal void ShowResult()
             {
                 foreach (var column in typeof(TabResult).GetProperties())
-                    gi.gg.DgvResult.Columns[column.Name].Width = (int)column.GetValue(tabRes);
-                gi.gg.AddResultRow(Dt);
+                    Run.Form.DgvResult.Columns[column.Name].Width = (int)column.GetValue(tabRes);
+                Run.Form.AddResultRow(Dt);
             }
         }
     }
