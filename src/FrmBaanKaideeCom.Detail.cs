@@ -126,11 +126,6 @@ namespace Obsalin
 								string websitePath = await websiteEl.GetAttributeAsync<string>(Module1.SERT("颐颊额颞", 810260728));
 								detail.Dt.Website = string.Concat(UrlUtama, websitePath);
 							}
-							step = 15;
-							step = 16;
-							step = 17;
-							step = 18;
-							step = 19;
 							step = 20;
 							var showPhoneButton = await Driver.FindElementSafe(Module1.SERT("⪺⪺⫴⫎⫕⫴⫧⫼⫴⪸⫹⫴⫷⫰⫹⪵⪨⪵⪲⫥⫽⫺⫻⫰⪵⫶⫴⫹⫹⪲⫈", 1095314069), true);
 							if (showPhoneButton != null)
@@ -191,8 +186,7 @@ namespace Obsalin
 									argumentInfo[2] = CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.UseCompileTimeType, null);
 									menuUpdateSite = CallSite<Action<CallSite, object, Account, string>>.Create(Binder.InvokeMember(CSharpBinderFlags.ResultDiscarded, Module1.SERT("", 1760190181), null, typeof(FrmBaanKaideeCom), argumentInfo));
 								}
-								int dataCount = Result.Datas.Count;
-								menuUpdateSite.Target(menuUpdateSite, FrmMenu, Account, dataCount.ToString());
+								menuUpdateSite.Target(menuUpdateSite, FrmMenu, Account, Result.Datas.Count.ToString());
 								step = 29;
 								Invoke(new Action(() =>
 								{
