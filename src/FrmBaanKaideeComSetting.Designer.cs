@@ -61,7 +61,7 @@ namespace Obsalin
             ClientSize = new Size(600, 500);
             StartPosition = FormStartPosition.CenterParent;
 
-            Load += FrmIndonesiaypComSetting_Load;
+            Load += FrmBaanKaideeComSetting_Load;
             PhoneFormat.SelectedIndexChanged += PhoneFormat_SelectedIndexChanged;
             FilterPhoneInitial.TextChanged += FilterPhoneInitial_TextChanged;
             IsSaveOnlyHasPhone.CheckedChanged += IsSaveOnlyHasPhone_CheckedChanged;

@@ -66,7 +66,7 @@ namespace Obsalin
             if (SdhInit) SetFilterPhoneInitial();
         }
 
-        private void FrmIndonesiaypComSetting_Load(object sender, EventArgs e)
+        private void FrmBaanKaideeComSetting_Load(object sender, EventArgs e)
         {
             SetCfg(Session.Cfg);
             SdhInit = true;
@@ -87,14 +87,14 @@ namespace Obsalin
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            int tmp = 0;
+            int step = 0;
             try
             {
-                tmp = 1;
+                step = 1;
                 Session.Cfg.PhoneFormat = PhoneFormat.Text;
                 Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
 
-                tmp = 2;
+                step = 2;
                 if (IntervalListMin.Text == "") IntervalListMin.Text = "1";
                 if (IntervalListMax.Text == "") IntervalListMax.Text = "3";
                 if (IntervalNextPageMin.Text == "") IntervalNextPageMin.Text = "1";
@@ -103,7 +103,7 @@ namespace Obsalin
                 if (IntervalDetailMax.Text == "") IntervalDetailMax.Text = "3";
                 if (StringHelper.Right(FilterUrls.Text, 1) == ";") FilterUrls.Text = StringHelper.Left(FilterUrls.Text, FilterUrls.Text.Length - 1);
 
-                tmp = 3;
+                step = 3;
                 Session.Cfg.Username = Username.Text;
                 if (Password.Text != "") Session.Cfg.Password = Password.Text.EncryptRSA("");
                 Session.Cfg.IsSaveOnlyHasPhone = IsSaveOnlyHasPhone.Checked;
@@ -119,7 +119,7 @@ namespace Obsalin
             }
             catch (Exception ex)
             {
-                App.Debug($"{tmp}) {ex.Message}", nameof(btnOK_Click));
+                App.Debug($"{step}) {ex.Message}", nameof(btnOK_Click));
             }
         }
 
@@ -184,12 +184,12 @@ namespace Obsalin
                     if (!string.IsNullOrEmpty(FilterPhoneInitial.Text))
                     {
                         string[] arrTmp = FilterPhoneInitial.Text.Split("，", StringSplitOptions.None);
-                        List<string> listIntial = new List<string>();
+                        List<string> listInitial = new List<string>();
                         foreach (string initialTmp in arrTmp)
                         {
-                            listIntial.Add(left + initialTmp + "（…）");
+                            listInitial.Add(left + initialTmp + "（…）");
                         }
-                        tmpInitial = string.Join("、", listIntial);
+                        tmpInitial = string.Join("、", listInitial);
                     }
                 }
 
